@@ -110,16 +110,16 @@ namespace PythonPlugin
 
             //调用系统命令执行进程
             param = Lv.Process.StartProcess(PythonExePath, "", argument, ProcessWindowStyle.Hidden, Encoding.UTF8);
-            if (param == "")
-            {
-                throw new Exception("Python脚本错误" + PythonExePath + "\" " + argument);
-            }
-
             try
             {
                 if (tmpResultFile != null && System.IO.File.Exists(tmpResultFile)) System.IO.File.Delete(tmpResultFile);
             }
             catch { }
+
+            if (param == "")
+            {
+                throw new Exception("Python脚本错误" + PythonExePath + "\" " + argument);
+            }
 
             try
             {
@@ -193,7 +193,7 @@ namespace PythonPlugin
         {
             string envPath = System.Environment.GetEnvironmentVariable("Path");
             string[] envPaths = envPath.Split(';');
-            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).ToList();
+            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
             foreach (string p in plst)
             {
                 if (System.IO.File.Exists(p + "python.exe"))

@@ -43,14 +43,14 @@ namespace PythonPlugin
 
 
         /// <summary>
-        /// Rewrites PluginTag from the combo box and the list. A script must be selected, because
-        /// SelectedItem is null when the folder holds no .py files.
+        /// Rewrites PluginTag from the combo box and the list. When the folder holds no .py files,
+        /// nothing is selected and the file name is saved empty.
         /// </summary>
         private void SaveConfig()
         {
             if (_loading) return;
 
-            config.FileName = this.cbPluginName.SelectedItem.ToString();
+            config.FileName = Convert.ToString(this.cbPluginName.SelectedItem);
 
             config.VarList.Clear();
             foreach (object item in lbVarList.Items)
@@ -87,14 +87,14 @@ namespace PythonPlugin
 
         /// <summary>
         /// Returns the first Path entry that contains "python" in any case and holds python.exe, or
-        /// "" if none does. The entry is joined without a separator, so only entries ending in a
-        /// backslash match, e.g. "C:\Python\" gives "C:\Python\python.exe".
+        /// "" if none does. The entry may end in a separator or not, e.g. "C:\Python" and "C:\Python\"
+        /// both give "C:\Python\python.exe".
         /// </summary>
         private static string LoadPythonPath()
         {
             string envPath = System.Environment.GetEnvironmentVariable("Path");
             string[] envPaths = envPath.Split(';');
-            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).ToList();
+            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
             foreach (string p in plst)
             {
                 if (File.Exists(p + "python.exe"))

@@ -67,6 +67,16 @@ print(json.dumps(v))
             cb.SelectedItem = "other";
             Assert.Equal(Action("other", "y").PluginTag, action.PluginTag);
             form.Close();
+
+            // With no scripts in the folder nothing is selected, and the name is saved empty.
+            foreach (string file in Directory.GetFiles(Common.PluginsDir, "*.py")) File.Delete(file);
+            action = new PluginAction { PluginTag = "" };
+            form = new Form();
+            form.Controls.Add(plugin.CreateUI(action));
+            form.Show();
+            ((Button)form.Controls[0].Controls["btnRemove"]).PerformClick();
+            Assert.Equal("{\"FileName\":\"\",\"VarList\":[],\"FileType\":0}", action.PluginTag);
+            form.Close();
         }
 
         [Fact]
@@ -81,6 +91,11 @@ print(json.dumps(v))
             Environment.SetEnvironmentVariable("Path", "/usr/bin;/opt/python/");
             Python.PythonExePath = "";
             Assert.Equal("本机未安装Python环境或未配置Python 系统环境变量！", plugin.CheckAction(vars, Action("run", "x")));
+
+            // An entry without a closing separator finds python.exe too.
+            Environment.SetEnvironmentVariable("Path", "/usr/bin;" + PythonDir.TrimEnd('/'));
+            Assert.Null(plugin.CheckAction(vars, Action("run", "x")));
+            Assert.Equal(PythonDir + "python.exe", Python.PythonExePath);
         }
 
         [Fact]
