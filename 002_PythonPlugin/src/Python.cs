@@ -62,7 +62,6 @@ namespace PythonPlugin
         string IActionPlugin.DoAction(IDocument doc, List<VariableInfo> varInfo, PluginAction plugin)
         {
             Config c = JsonMapper.ToObject<Config>(plugin.PluginTag);
-            StringBuilder sb = new StringBuilder();
             List<VariableInfo> setVarInfo = new List<VariableInfo>();
 
             foreach (string item in c.VarList)
@@ -78,9 +77,7 @@ namespace PythonPlugin
             // The whole variable list goes in, so returned values may update any writable
             // variable, not only the ones that were passed.
             DoPyPlugin(varInfo, setVarInfo, Common.PluginsDir + c.FileName + ".py");
-            string result = "Python插件:" + c.FileName + "执行成功！";
-
-            return result;
+            return "Python插件:" + c.FileName + "执行成功！";
         }
 
         private static void DoPyPlugin(List<VariableInfo> varInfo, List<VariableInfo> setVarInfo, string pyfile)
@@ -193,7 +190,7 @@ namespace PythonPlugin
         {
             string envPath = System.Environment.GetEnvironmentVariable("Path");
             string[] envPaths = envPath.Split(';');
-            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
+            List<string> plst = envPaths.Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
             foreach (string p in plst)
             {
                 if (System.IO.File.Exists(p + "python.exe"))

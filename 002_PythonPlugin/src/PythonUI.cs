@@ -68,7 +68,6 @@ namespace PythonPlugin
 
         private void LoadPythonFilesList()
         {
-            string[] files = Directory.GetFiles(Common.PluginsDir, "*.py");
             cbPluginName.Items.Clear();
             foreach (string file in Directory.GetFiles(Common.PluginsDir, "*.py"))
             {
@@ -94,7 +93,7 @@ namespace PythonPlugin
         {
             string envPath = System.Environment.GetEnvironmentVariable("Path");
             string[] envPaths = envPath.Split(';');
-            List<string> plst = envPaths.ToList().Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
+            List<string> plst = envPaths.Where(u => u.ToLower().Contains("python")).Select(u => u.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar).ToList();
             foreach (string p in plst)
             {
                 if (File.Exists(p + "python.exe"))
