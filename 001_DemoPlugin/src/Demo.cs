@@ -58,17 +58,17 @@ namespace DemoPlugin
             string rtstr = "Http内核需要处理字符获取链接";
             if (doc != null)
             {
-                // encodes holds one href value per anchor matched by the XPath "//a", in document
+                // hrefs holds one href value per anchor matched by the XPath "//a", in document
                 // order; when the page has no links it is empty and rtstr keeps its default text.
-                var encodes = doc.GetElementsValue("//a", "href");
-                if (encodes.Count > 0)
+                var hrefs = doc.GetElementsValue("//a", "href");
+                if (hrefs.Count > 0)
                 {
-                    rtstr = String.Format("共获取到链接数{0},第一个是{1}", encodes.Count, encodes[0]);
+                    rtstr = String.Format("共获取到链接数{0},第一个是{1}", hrefs.Count, hrefs[0]);
                 }
 
                 // The first link is rewritten only when there are at least two links; a page with
                 // a single link is left unchanged.
-                if (encodes.Count>1)
+                if (hrefs.Count>1)
                 {
                     doc.SetElementValue("//a[1]", "href", "http://www.zhihu.com");
                 }

@@ -91,14 +91,14 @@ namespace PythonPlugin
             //组合命令行执行参数
             string argument = string.Format("\"{0}\"", pyfile);
 
-            string tmpResultFile = null;
+            string tmpParamFile = null;
             // Windows limits a command line to 32767 characters. Above 30000, the encoded text
             // goes to a temp file, and the script gets that file's path in place of the data.
             if (argument.Length + param.Length > 30000)
             {
-                tmpResultFile = System.IO.Path.GetTempFileName();
-                IO.SaveFile(tmpResultFile, param, Encoding.UTF8);
-                argument = argument + " \"" + tmpResultFile + "\"";
+                tmpParamFile = System.IO.Path.GetTempFileName();
+                IO.SaveFile(tmpParamFile, param, Encoding.UTF8);
+                argument = argument + " \"" + tmpParamFile + "\"";
             }
             else
             {
@@ -109,7 +109,7 @@ namespace PythonPlugin
             param = Lv.Process.StartProcess(PythonExePath, "", argument, ProcessWindowStyle.Hidden, Encoding.UTF8);
             try
             {
-                if (tmpResultFile != null && System.IO.File.Exists(tmpResultFile)) System.IO.File.Delete(tmpResultFile);
+                if (tmpParamFile != null && System.IO.File.Exists(tmpParamFile)) System.IO.File.Delete(tmpParamFile);
             }
             catch { }
 
